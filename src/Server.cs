@@ -40,7 +40,7 @@ namespace Jalnedor
         private void AcceptCallback(IAsyncResult ar)
         {
             Socket Client = ServerSocket.EndAccept(ar);
-            Clients.Add(Client);
+            lock (Clients) Clients.Add(Client);
             Client.BeginReceive(Buffer, 0, Buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), Client);
             // Accepting again after each connection keeps exactly one pending accept on the
             // listener.
@@ -51,20 +51,39 @@ namespace Jalnedor
         {
             Socket ClientReceiving = (Socket)ar.AsyncState;
             Socket Socket = ClientReceiving;
-            // The page is sent whatever arrived, including zero bytes.
-            int BytesReceived = Socket.EndReceive(ar);
-            string Data = Context.Result;
-            // Result is read and encoded as UTF-8 at send time, so each reply carries the latest
-            // page.
-            byte[] DataB = Encoding.UTF8.GetBytes(Data);
-            Socket.BeginSend(DataB, 0, DataB.Length, SocketFlags.None, new AsyncCallback(SendCallback), Socket);
+            try
+            {
+                // The page is sent whatever arrived, including zero bytes.
+                int BytesReceived = Socket.EndReceive(ar);
+                string Data = Context.Result;
+                // Result is read and encoded as UTF-8 at send time, so each reply carries the latest
+                // page.
+                byte[] DataB = Encoding.UTF8.GetBytes(Data);
+                Socket.BeginSend(DataB, 0, DataB.Length, SocketFlags.None, new AsyncCallback(SendCallback), Socket);
+            }
+            catch (SocketException)
+            {
+                // A visitor that resets the connection loses only its own page.
+                lock (Clients) Clients.Remove(Socket);
+                Socket.Close();
+            }
         }
 
         private void SendCallback(IAsyncResult ar)
         {
             Socket ClientReceiving = (Socket)ar.AsyncState;
-            // Closing the send side tells the browser that the page has ended.
-            ClientReceiving.Shutdown(SocketShutdown.Send);
+            try
+            {
+                ClientReceiving.EndSend(ar);
+                // Closing the send side tells the browser that the page has ended.
+                ClientReceiving.Shutdown(SocketShutdown.Send);
+            }
+            catch (SocketException)
+            {
+            }
+            // The page is on its way, so the client socket is closed and its handle released.
+            lock (Clients) Clients.Remove(ClientReceiving);
+            ClientReceiving.Close();
         }
     }
 }

@@ -103,6 +103,29 @@ namespace Jalnedor.Tests
         }
 
         [Fact]
+        public void StartaReleasesEveryVisitorAndGoesOnAfterAReset()
+        {
+            // Each open socket holds one of this process's file descriptors.
+            int handles = Directory.GetFiles("/proc/self/fd").Length;
+            for (int i = 0; i < 10; i++)
+            {
+                Assert.Equal(Panel.Result, Visit());
+                using (Socket visitor = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    visitor.Connect("127.0.0.1", 80);
+                    // Closing with a zero linger, once the server has accepted, resets the connection.
+                    visitor.LingerState = new LingerOption(true, 0);
+                    Thread.Sleep(100);
+                }
+            }
+            for (int i = 0; i < 50 && Directory.GetFiles("/proc/self/fd").Length >= handles + 5; i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.True(Directory.GetFiles("/proc/self/fd").Length < handles + 5);
+        }
+
+        [Fact]
         public void ValjFilServesTheChosenFileAndCancelChangesNothing()
         {
             string original = Panel.Result;
