@@ -81,7 +81,7 @@ namespace Jalnedor
             catch (SocketException)
             {
             }
-            // The page is on its way, so the client socket is closed and its handle released.
+            // Whether the send worked or failed, the socket is closed and its handle released.
             lock (Clients) Clients.Remove(ClientReceiving);
             ClientReceiving.Close();
         }
