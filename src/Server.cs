@@ -49,41 +49,39 @@ namespace Jalnedor
 
         private void ReceiveCallback(IAsyncResult ar)
         {
-            Socket ClientReceiving = (Socket)ar.AsyncState;
-            Socket Socket = ClientReceiving;
+            Socket Client = (Socket)ar.AsyncState;
             try
             {
                 // The page is sent whatever arrived, including zero bytes.
-                int BytesReceived = Socket.EndReceive(ar);
-                string Data = Context.Result;
+                Client.EndReceive(ar);
                 // Result is read and encoded as UTF-8 at send time, so each reply carries the latest
                 // page.
-                byte[] DataB = Encoding.UTF8.GetBytes(Data);
-                Socket.BeginSend(DataB, 0, DataB.Length, SocketFlags.None, new AsyncCallback(SendCallback), Socket);
+                byte[] Data = Encoding.UTF8.GetBytes(Context.Result);
+                Client.BeginSend(Data, 0, Data.Length, SocketFlags.None, new AsyncCallback(SendCallback), Client);
             }
             catch (SocketException)
             {
                 // A visitor that resets the connection loses only its own page.
-                lock (Clients) Clients.Remove(Socket);
-                Socket.Close();
+                lock (Clients) Clients.Remove(Client);
+                Client.Close();
             }
         }
 
         private void SendCallback(IAsyncResult ar)
         {
-            Socket ClientReceiving = (Socket)ar.AsyncState;
+            Socket Client = (Socket)ar.AsyncState;
             try
             {
-                ClientReceiving.EndSend(ar);
+                Client.EndSend(ar);
                 // Closing the send side tells the browser that the page has ended.
-                ClientReceiving.Shutdown(SocketShutdown.Send);
+                Client.Shutdown(SocketShutdown.Send);
             }
             catch (SocketException)
             {
             }
             // Whether the send worked or failed, the socket is closed and its handle released.
-            lock (Clients) Clients.Remove(ClientReceiving);
-            ClientReceiving.Close();
+            lock (Clients) Clients.Remove(Client);
+            Client.Close();
         }
     }
 }
