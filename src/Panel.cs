@@ -21,11 +21,11 @@ namespace Jalnedor
         public Panel()
         {
             InitializeComponent();
-            string Dns = System.Net.Dns.GetHostName();
-            Console.WriteLine(Dns);
+            string HostName = Dns.GetHostName();
+            Console.WriteLine(HostName);
             // Only the first address the host resolves to is used, and the link and log both show
             // it.
-            IPv4 = System.Net.Dns.GetHostByName(Dns).AddressList[0].ToString();
+            IPv4 = Dns.GetHostByName(HostName).AddressList[0].ToString();
             URL = "http://" + IPv4;
             IPv4Link.Text = URL;
         }
